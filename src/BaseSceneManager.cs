@@ -56,7 +56,7 @@ namespace LanbeVio
             int nMyBestScore = GlobalData.Instance.getBestScore();
             string sSubject = "Catmoney Beach Run";
             string sMessage = "$Catmoney Beach Run$\n https://play.google.com/store/apps/details?id=com.example.catmoneybeachrun";
-            NativeShare.Share(sMessage, null, null, null, "text/plain", true, sSubject);
+            NativeShare.Share(sMessage, null, null, sSubject, "text/plain", true, sSubject);
         }
     }
 }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace LanbeVio
+{
+    public class BaseUIControl : MonoBehaviour
+    {
+    }
+}
