@@ -10,6 +10,7 @@ namespace LanbeVio
         [Header("Release Key")]
         string publish_android_banner_id = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
         string publish_ios_banner_id = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
+        string publish_android_interstitial_id = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
 
         // Test
         [Space]
@@ -90,7 +91,12 @@ namespace LanbeVio
         private void RequestInterstitialAd()
         {
             string adUnitId = string.Empty;
-            adUnitId = android_interstitial_id;
+            if (m_Test) {
+                adUnitId = android_interstitial_id;
+            }
+            else {
+                adUnitId = publish_android_interstitial_id;
+            }
             interstitialAd = new InterstitialAd(adUnitId);
             AdRequest request = new AdRequest.Builder().Build();
             // Called when an ad request has successfully loaded.
@@ -129,7 +135,7 @@ namespace LanbeVio
             m_nShowCounting--;
             if (m_nShowCounting < 1)
                 bannerView.Hide();
-            m_bShowing = false;
+            m_bShowing = m_nShowCounting > 0;
         }
 
         /// <summary>
@@ -137,6 +143,7 @@ namespace LanbeVio
         /// </summary>
         public void ForceHideBannerAd()
         {
+            m_bBannerShowFlage = false;
             m_bShowing = false;
             m_nShowCounting = 0;
             bannerView.Hide();
@@ -148,6 +155,7 @@ namespace LanbeVio
             // for a later one.
             if (!interstitialAd.IsLoaded())
             {
+                interstitialAd.Destroy();
                 RequestInterstitialAd();
                 return;
             }

@@ -23,7 +23,7 @@ namespace LanbeVio
         public void ShowRewardAd( OnResultAd callback )
         {
             m_onAdCallback = callback;
-            if (Advertisement.IsReady())
+            if (Advertisement.IsReady(m_PlacementId))
             {
                 ShowOptions _so = new ShowOptions();
                 _so.resultCallback = onRewardAdResult;

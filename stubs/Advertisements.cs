@@ -28,7 +28,7 @@ namespace UnityEngine.Advertisements
             s_bInitialized = true;
         }
 
-        public static bool IsReady()
+        public static bool IsReady(string placementId)
         {
             return s_bInitialized;
         }

@@ -66,9 +66,11 @@ namespace GoogleMobileAds.Api
         public event EventHandler OnAdOpening;
         public event EventHandler OnAdClosed;
         bool m_bLoaded;
+        string m_AdUnitId;
 
         public InterstitialAd(string adUnitId)
         {
+            m_AdUnitId = adUnitId;
         }
 
         public void LoadAd(AdRequest request)
@@ -88,7 +90,7 @@ namespace GoogleMobileAds.Api
         // The viewer closes the ad on the next frame.
         public void Show()
         {
-            Console.WriteLine("[ads] interstitial shown");
+            Console.WriteLine("[ads] interstitial shown, unit " + m_AdUnitId);
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             Engine.Later(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
         }

@@ -68,7 +68,7 @@ public class AdsTests : SceneTest
         Assert.DoesNotContain("interstitial shown", printed);
         Assert.Equal(3, printed.Split("OnInterstitialAdLoaded").Length);
         s.Ads.m_GoogleAds.ShowInterstitialAd();
-        Assert.Contains("interstitial shown", Printed());
+        Assert.Contains("interstitial shown, unit ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX", Printed());
         Frame();
         Assert.Contains("OnInterstitialAdClosed", Printed());
         Frame();
