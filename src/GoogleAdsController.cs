@@ -22,7 +22,7 @@ namespace LanbeVio
         BannerView bannerView;
         InterstitialAd interstitialAd;
         bool m_bBannerLoaded = false;
-        bool m_bBannerShowFlage = false;
+        bool m_bBannerShowFlag = false;
         int m_nBannerX;
         int m_nBannerY;
         AdSize m_UsingAdSize;
@@ -60,7 +60,7 @@ namespace LanbeVio
             RequestBannerAd();
             RequestInterstitialAd();
             // OnBannerLoaded reads this flag to decide whether the new banner is shown or hidden.
-            m_bBannerShowFlage = bShowFlag;
+            m_bBannerShowFlag = bShowFlag;
         }
 
         public void RequestBannerAd()
@@ -115,7 +115,7 @@ namespace LanbeVio
         {
             // The intent is stored even before loading, so OnBannerLoaded can show the banner
             // later.
-            m_bBannerShowFlage = true;
+            m_bBannerShowFlag = true;
             if (!m_bBannerLoaded)
                 return;
 
@@ -128,7 +128,7 @@ namespace LanbeVio
 
         public void HideBannerAd()
         {
-            m_bBannerShowFlage = false;
+            m_bBannerShowFlag = false;
             if (!m_bBannerLoaded)
                 return;
 
@@ -143,7 +143,7 @@ namespace LanbeVio
         /// </summary>
         public void ForceHideBannerAd()
         {
-            m_bBannerShowFlage = false;
+            m_bBannerShowFlag = false;
             m_bShowing = false;
             m_nShowCounting = 0;
             bannerView.Hide();
@@ -173,7 +173,7 @@ namespace LanbeVio
             // first.
             m_nShowCounting = 0;
 
-            if (!m_bBannerShowFlage)
+            if (!m_bBannerShowFlag)
                 bannerView.Hide();
             else
                 ShowBannerAd();
