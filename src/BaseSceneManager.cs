@@ -20,8 +20,7 @@ namespace LanbeVio
         /// </summary>
         protected void initBase()
         {
-            bool sndOption = GlobalData.Instance.SoundOption;
-            setSoundOption(sndOption);
+            setSoundOption(GlobalData.Instance.SoundOption);
         }
 
         /// <summary>
