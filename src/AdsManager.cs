@@ -8,10 +8,6 @@ namespace LanbeVio
 		public GoogleAdsController m_GoogleAds;
 		public UnityAdsController m_UnityAds;
 
-		public AdsManager()
-		{
-		}
-
         /// <summary>
         /// The first instance becomes the singleton and survives scene loads. Any later copy, such
         /// as one in a reloaded scene, is destroyed so only one set of ad controllers exists.

@@ -10,10 +10,6 @@ namespace LanbeVio
 	{
         public AudioController m_AudioController;
 
-        public BaseSceneManager()
-        {
-        }
-
         /// <summary>
         /// Pushes the stored sound setting into this scene's audio controller, which must be
         /// assigned first.
